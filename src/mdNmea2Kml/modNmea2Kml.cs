@@ -24,10 +24,10 @@ namespace mdNmea2Kml
             StreamWriter srKml;
             foreach (string sFile in Microsoft.VisualBasic.FileIO.FileSystem.GetFiles(".", Microsoft.VisualBasic.FileIO.SearchOption.SearchTopLevelOnly, "*.nmea"))
             {
+                using (srMessages = File.OpenText(sFile))
+                using (srKml = File.CreateText(Path.ChangeExtension(sFile, "kml")))
                 {
                     j = checked((int)Math.Round(Conversion.Int(Microsoft.VisualBasic.FileIO.FileSystem.GetFileInfo(sFile).Length / 5300000.0) + 1.0));
-                    srMessages = File.OpenText(sFile);
-                    srKml = File.CreateText(Path.ChangeExtension(sFile, "kml"));
                     k = 0L;
                     srKml.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
                     srKml.WriteLine("<kml xmlns=\"http://earth.google.com/kml/2.2\">");
@@ -58,7 +58,7 @@ namespace mdNmea2Kml
                         if (sLine.StartsWith("$GPRMC"))
                         {
                             sFields = sLine.Split(Conversions.ToChar(","));
-                            if (Operators.CompareString(sFields[2], "A", false) == 0)
+                            if (sFields.Length > 7 && sFields[3].Length >= 2 && sFields[5].Length >= 3 && Operators.CompareString(sFields[2], "A", false) == 0)
                             {
                                 k = checked(k + 1L);
                                 if (k % j == 0L)

@@ -39,7 +39,7 @@ namespace mdNmea2Kml.Tests
         [Fact]
         public void ConvertsEveryNmeaFileToKml()
         {
-            File.WriteAllText(Path.Combine(sFolder, "north.nmea"), Fix("A", "4830.000,N", "01115.000,E", "022.4") + Fix("V", "4900.000,N", "01200.000,E", "001.0") + "$GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,*47\r\n");
+            File.WriteAllText(Path.Combine(sFolder, "north.nmea"), Fix("A", "4830.000,N", "01115.000,E", "022.4") + Fix("V", "4900.000,N", "01200.000,E", "001.0") + "$GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,*47\r\n" + Fix("A", ",", ",", "000.0") + "$GPRMC,123520,A,4830.0");
             File.WriteAllText(Path.Combine(sFolder, "south.nmea"), Fix("A", "3345.000,S", "07015.000,W", "000.5"));
             File.WriteAllText(Path.Combine(sFolder, "other.txt"), Fix("A", "4830.000,N", "01115.000,E", "022.4"));
 
