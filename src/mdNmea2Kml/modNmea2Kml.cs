@@ -57,7 +57,7 @@ namespace mdNmea2Kml
                         sLine = srMessages.ReadLine();
                         if (sLine.StartsWith("$GPRMC"))
                         {
-                            sFields = sLine.Split(Conversions.ToChar(","));
+                            sFields = sLine.Split(',');
                             if (sFields.Length > 7 && sFields[3].Length >= 2 && sFields[5].Length >= 3 && Operators.CompareString(sFields[2], "A", false) == 0)
                             {
                                 k = checked(k + 1L);
